@@ -6,7 +6,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data.Entity;
-using DORRERIA.Model.Helper.WebService;
 
 namespace DORRERIA.DataAccess
 {
