@@ -19,12 +19,15 @@ namespace DORRERIA.Tests
         [Fact]
         public void SetUserInfo_WithAnUnknownOrInactiveUser_LeavesNoScope()
         {
+            var acme = Company("Acme");
+            Txn(acme, acme, 1);
             var repository = new DORRERIARepository();
-            repository.SetUserInfo(UserOf(Company("Acme"), active: false).Id);
+            repository.SetUserInfo(UserOf(acme, active: false).Id);
             repository.SetUserInfo(999);
 
             Assert.Null(repository.getCustomers());
             Assert.Null(repository.getBillers());
+            Assert.Empty(repository.getCustomerTransactions());
         }
 
         [Fact]
