@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Data.Entity;
 using System.Data.Entity.Infrastructure;
 using System.Linq;
+using System.Reflection;
 using System.Xml.Linq;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -39,7 +40,7 @@ namespace Breeze.ContextProvider.EF6
         {
             var objectContext = ((IObjectContextAdapter)Context).ObjectContext;
             var entities = new List<object>();
-            var added = new List<Tuple<object, string, JToken>>();
+            var added = new List<Tuple<object, PropertyInfo, object>>();
             foreach (JObject item in saveBundle["entities"])
             {
                 var aspect = item["entityAspect"];
@@ -50,7 +51,8 @@ namespace Breeze.ContextProvider.EF6
                 if (state == EntityState.Added)
                 {
                     var keyName = objectContext.ObjectStateManager.GetObjectStateEntry(entity).EntitySet.ElementType.KeyMembers[0].Name;
-                    added.Add(Tuple.Create(entity, keyName, item[keyName]));
+                    var key = type.GetProperty(keyName);
+                    added.Add(Tuple.Create(entity, key, key.GetValue(entity)));
                 }
                 entities.Add(entity);
             }
@@ -58,8 +60,8 @@ namespace Breeze.ContextProvider.EF6
             var keyMappings = added.Select(a => new KeyMapping
             {
                 EntityTypeName = a.Item1.GetType().FullName,
-                TempValue = a.Item3?.ToObject<object>(),
-                RealValue = a.Item1.GetType().GetProperty(a.Item2).GetValue(a.Item1)
+                TempValue = a.Item3,
+                RealValue = a.Item2.GetValue(a.Item1)
             }).ToList();
             return new SaveResult { Entities = entities, KeyMappings = keyMappings };
         }
