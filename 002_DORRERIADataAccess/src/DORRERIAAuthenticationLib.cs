@@ -10,7 +10,13 @@ namespace DORRERIA.DataAccess
         /// <summary>
         /// Connection string or database name comes from "TelroLixDB".
         /// </summary>
-        public DORRERIAAuthenticationDb() : base("TelroLixDB") { }
+        public DORRERIAAuthenticationDb() : base("TelroLixDB")
+        {
+            //Disable lazy loading and proxies; per instance, as OnModelCreating runs only once.
+
+            this.Configuration.ProxyCreationEnabled = false;
+            this.Configuration.LazyLoadingEnabled = false;
+        }
 
         static DORRERIAAuthenticationDb()
         {
@@ -22,11 +28,6 @@ namespace DORRERIA.DataAccess
         {
             // Table names stay singular, so the User set maps to a table named User.
             modelBuilder.Conventions.Remove<System.Data.Entity.ModelConfiguration.Conventions.PluralizingTableNameConvention>();
-
-            //Disable lazy loading and proxies.
-
-            this.Configuration.ProxyCreationEnabled = false;
-            this.Configuration.LazyLoadingEnabled = false;
         }
     }
 

@@ -11,7 +11,10 @@ namespace DORRERIA.DataAccess
         public DORRERIADbContext()
             :base("TelroLixDB")
         {
-
+            // Entities are plain objects with no lazy loading, so navigation properties stay empty
+            // unless a query includes them. Set per instance: OnModelCreating runs only once.
+            Configuration.ProxyCreationEnabled = false;
+            Configuration.LazyLoadingEnabled = false;
         }
         static DORRERIADbContext()
         {
@@ -24,10 +27,6 @@ namespace DORRERIA.DataAccess
         {
             // Table names follow the entity class names as written, not pluralized forms.
             modelBuilder.Conventions.Remove<System.Data.Entity.ModelConfiguration.Conventions.PluralizingTableNameConvention>();
-            // Entities are plain objects with no lazy loading, so navigation properties stay empty
-            // unless a query includes them.
-            Configuration.ProxyCreationEnabled = false;
-            Configuration.LazyLoadingEnabled = false;
         }
 
         /// <summary>

@@ -37,7 +37,7 @@ namespace DORRERIA.DataAccess
                 this._userInfo = new AuthUser
                 {
                     id = user.Id,
-                    CustomerId = user.CustomerId.Value,
+                    CustomerId = user.CustomerId.GetValueOrDefault(),
                 };
                 Context.AuditUserId = id;
                 Context.Detach(user);   // no caching
@@ -144,6 +144,7 @@ namespace DORRERIA.DataAccess
 
         public IEnumerable<Customer> getAllCustomers()
         {
+            if (_userInfo == null) return null;
             return Context.Customers.Where(x => x.Id != _userInfo.CustomerId);
         }
 

@@ -31,6 +31,7 @@ namespace DORRERIA.Tests
 
             Assert.Equal(3, repository.getUsers().Count());
             Assert.Equal("ann", repository.GetUserById(ann.Id).UserName);
+            Assert.Null(repository.GetUserById(ann.Id).Customer);
             Assert.Equal(new[] { "ann", "bob" }, repository.UsersToNotify(acme.Id, DORRERIARepository.EGroupNotify.Managers).Select(u => u.UserName).OrderBy(n => n));
             Assert.Equal(2, repository.UsersCountFromCustomer(acme.Id));
             using (var authentication = new DORRERIAAuthenticationDb())
@@ -40,8 +41,9 @@ namespace DORRERIA.Tests
         [Fact]
         public void Registration_CreatesTheCustomerItsAccountsAndLinksTheUser()
         {
-            Add(new User { UserName = "ann", Active = true });
+            var ann = Add(new User { UserName = "ann", Active = true });
             var repository = new DORRERIARepository();
+            repository.SetUserInfo(ann.Id);
             int matched;
             Assert.Null(repository.findCustomerDuplicate(Registration, out matched));
 
