@@ -76,8 +76,7 @@ namespace DORRERIA.DataAccess
 
         public BizArea getBizAreasById(int id)
         {
-            var result = Context.BizAreas.Where(x => x.Id == id).FirstOrDefault();
-            return result;
+            return Context.BizAreas.Where(x => x.Id == id).FirstOrDefault();
         }
         
         public IQueryable<TransactionType> getTransactionTypes()
@@ -86,9 +85,7 @@ namespace DORRERIA.DataAccess
         }
         public TransactionType getTransactionTypeById(int id)
         {
-            var result = Context.TransactionTypes.Where(x => x.Id == id).FirstOrDefault();
-            return result;
-
+            return Context.TransactionTypes.Where(x => x.Id == id).FirstOrDefault();
         }
 
         Customer _thisCustomer;
@@ -402,8 +399,8 @@ namespace DORRERIA.DataAccess
         public Customer findCustomerDuplicate(RegCustomer customer, out int bankAccountTypeMatched)
         {
             bankAccountTypeMatched = 0;
-            var potentialMatches = Context.BankAccount.Include("Customer").Where(x => (x.BankId == (int)customer.DebitBank && x.Number == customer.DebitAccount && x.RoutingNumber == customer.DebitRouting) ||
-                                                                        (x.BankId == (int)customer.CreditBank && x.Number == customer.CreditAccount && x.RoutingNumber == customer.CreditRouting));
+            var potentialMatches = Context.BankAccount.Include("Customer").Where(x => (x.BankId == customer.DebitBank && x.Number == customer.DebitAccount && x.RoutingNumber == customer.DebitRouting) ||
+                                                                        (x.BankId == customer.CreditBank && x.Number == customer.CreditAccount && x.RoutingNumber == customer.CreditRouting));
             if (potentialMatches.Count() > 0)
             {
                 if (potentialMatches.Select(x => x.CustomerId).Distinct().Count() > 1)
