@@ -50,7 +50,7 @@ else
 repository.SetUserInfo(repository.getUsers().First(u => u.UserName == userName).Id);
 
 // Only one company is registered here, so it bills itself.
-var transaction = JObject.FromObject(new Transaction { Id = -1, Number = "INV-" + DateTime.Now.ToString("HHmmss"), Amount = 1250m, BizAreaId = 1, TransactionTypeId = 1, TransactionStatusId = 1, BillerId = customer.Id, PayorId = customer.Id });
+var transaction = JObject.FromObject(new Transaction { Id = -1, Number = "INV-" + DateTime.Now.ToString("HHmmss"), Amount = 1250m, BizAreaId = 1, TransactionTypeId = 1, TransactionStatusId = (int)DORRERIARepository.EStatus.Pending, BillerId = customer.Id, PayorId = customer.Id });
 transaction["entityAspect"] = new JObject { ["entityTypeName"] = "Transaction:#DORRERIA.Model", ["entityState"] = "Added" };
 var saved = repository.SaveChanges(new JObject { ["entities"] = new JArray(transaction) });
 Console.WriteLine($"Saved transaction {saved.KeyMappings[0].RealValue} (client key {saved.KeyMappings[0].TempValue}).");
